@@ -39,6 +39,7 @@ namespace UnityEngine
 			Input.Clear();
 			Application.levelAsked = null;
 			Application.quitAsked = false;
+			GUI.drawn.Clear();
 			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f);
 		}
 
