@@ -162,11 +162,6 @@ public class firefly : MonoBehaviour {
 	// Jackie blir aktiv igen
 			GameObject.Find ("Jackie").GetComponent<movement2DXbox>().setActive();
 
-		//kolla om gur over ska sättas på
-		if(GameObject.Find("Interface").GetComponent<gameInterface>().fliesLeft == 0){
-			GameObject.Find("Interface").GetComponent<gameInterface>().gameOverTrue();
-		}
-
 		//kollar om nä jackia då blir hon aktiver igen och spelare blir auktiv
 		if (collision.gameObject.name == "Jackie") {
 						// isAdded stops a second collision in the same frame from counting twice.
@@ -179,6 +174,11 @@ public class firefly : MonoBehaviour {
 					} else {
 				Instantiate(explosion,transform.position,new Quaternion());
 						}
+		//kolla om gur over ska sättas på
+		if(GameObject.Find("Interface").GetComponent<gameInterface>().fliesLeft == 0){
+			GameObject.Find("Interface").GetComponent<gameInterface>().gameOverTrue();
+		}
+
 		// The firefly is destroyed on any collision.
 		Destroy (gameObject);
 	}

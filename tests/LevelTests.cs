@@ -117,19 +117,25 @@ public class LevelTests
 	[Fact]
 	public void A_fly_back_on_Jackie_is_counted_and_one_that_hits_anything_else_explodes()
 	{
-		var fly = Shoot();
+		var fly = Shoot(1);
+		Assert.Equal(0, Face.fliesLeft);
 		fly.transform.position = At("Jackie");
 		Frames(1);
 		Assert.False(fly);
-		Assert.Equal(3, Face.fliesLeft);
+		Assert.Equal(1, Face.fliesLeft);
 		Assert.True(Said("sound gather (Jackie)"));
+		Assert.DoesNotContain(OverBanner, GUI.drawn);
 		Hold("Fire3");
 		Frames(1);
+		Assert.Null(Application.levelAsked);
+
+		// The last fly, lost on the wall, ends the game.
 		Find("fly(Clone)").transform.position = At("wall");
 		Frames(2);
 		Assert.True(Find("explosion(Clone)"));
 		Assert.Null(Find("fly(Clone)"));
-		Assert.Equal(2, Face.fliesLeft);
+		Assert.Equal(0, Face.fliesLeft);
+		Assert.Contains(OverBanner, GUI.drawn);
 	}
 
 	[Fact]
