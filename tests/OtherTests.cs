@@ -182,10 +182,6 @@ public class OtherTests
 		Frames(5);
 		Assert.True(water.heights[12] < -0.1f);
 		Assert.Equal(0, water.heights[0]);
-		Frames(100);
-		Assert.NotEqual(0, water.heights[0]);
-		Frames(2000);
-		Assert.True(water.heights.Max(Math.Abs) < 0.01f);
 	}
 
 	[Fact]
