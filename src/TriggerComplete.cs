@@ -6,8 +6,8 @@ using UnityEngine;
 public class TriggerComplete : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
-		// Any entering object without a CharacterController throws here.
-		if (other.gameObject.GetComponent<CharacterController>().isGrounded){
+		// Any entering object without a CharacterController is passed over.
+		if (other.gameObject.GetComponent<CharacterController>() != null && other.gameObject.GetComponent<CharacterController>().isGrounded){
 			GameObject.Find("Interface").GetComponent<gameInterface>().levelTrue();
 		}
 

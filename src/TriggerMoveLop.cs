@@ -27,10 +27,9 @@ public class TriggerMoveLop : MonoBehaviour {
 
 			// Both lerps use 0.01 per frame, so the object trails the path and its speed depends
 			// on frame rate.
-			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.right*Mathf.Sin(Time.time*speed)*distensX,0.01f);
-			// The second lerp pulls back toward startPos.x, so horizontal travel stays below
-			// distensX.
-			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.up*Mathf.Sin(Time.time*speed)*distensY,0.01f);
+			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.right*Mathf.Sin(Time.time*speed)*distensX+Vector3.up*(linkedObject.transform.position.y-startPos.y),0.01f);
+			// Each lerp keeps the other axis where it is.
+			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.up*Mathf.Sin(Time.time*speed)*distensY+Vector3.right*(linkedObject.transform.position.x-startPos.x),0.01f);
 
 				}
 

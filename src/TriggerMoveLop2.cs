@@ -26,8 +26,8 @@ public class TriggerMoveLop2 : MonoBehaviour {
 		if (triggerActive) {
 			
 			// At Time.time zero the X target is startPos plus the full distensX.
-			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.right*Mathf.Cos(Time.time*speed)*distensX,0.01f);
-			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.up*Mathf.Cos(Time.time*speed)*distensY,0.01f);
+			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.right*Mathf.Cos(Time.time*speed)*distensX+Vector3.up*(linkedObject.transform.position.y-startPos.y),0.01f);
+			linkedObject.transform.position=Vector3.Lerp(linkedObject.transform.position,startPos+Vector3.up*Mathf.Cos(Time.time*speed)*distensY+Vector3.right*(linkedObject.transform.position.x-startPos.x),0.01f);
 			
 		}
 		

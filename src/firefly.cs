@@ -172,7 +172,7 @@ public class firefly : MonoBehaviour {
 								}
 			
 					} else {
-				Instantiate(explosion,transform.position,new Quaternion());
+				Instantiate(explosion,transform.position,Quaternion.identity);
 						}
 		//kolla om gur over ska sättas på
 		if(GameObject.Find("Interface").GetComponent<gameInterface>().fliesLeft == 0){

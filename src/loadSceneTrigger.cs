@@ -5,15 +5,24 @@ public class loadSceneTrigger : MonoBehaviour {
 
 
 	public string scene;
+	bool inside;
 
 
 	/// <summary>
-	/// GetButtonDown inside OnTriggerStay can miss presses on frames with no physics step.
+	/// Runs each physics step while inside; Update then loads the scene on a press made while in the area.
 	/// </summary>
 	void OnTriggerStay(Collider other){
+		inside = true;
+	}
+
+	void OnTriggerExit(Collider other){
+		inside = false;
+	}
+
+	void Update(){
 
 
-				if (Input.GetButtonDown ("Fire2")) {
+				if (inside && Input.GetButtonDown ("Fire2")) {
 						Application.LoadLevel (scene);
 				}
 

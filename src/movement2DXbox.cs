@@ -148,7 +148,6 @@ public class movement2DXbox : MonoBehaviour {
 	
 	void OnTriggerExit (Collider t) {
 		Debug.Log("On trigger exit in " + gameObject.name);
-		gameObject.transform.parent = null;
 		if(t.gameObject.tag == "Platform"){
 			gameObject.transform.parent = null;
 			Debug.Log("Unparented");

@@ -44,8 +44,8 @@ public class pleyer : MonoBehaviour {
 				time = time - 1;
 			}
 		}else{
-			// One extra jump is allowed in the air, only after a grounded jump set up.
-			if (Input.GetButton("Jump") && up) {
+			// One extra jump is allowed in the air, on a new press after a grounded jump set up.
+			if (Input.GetButtonDown("Jump") && up) {
 				dir.y = jump;
 				up = false;
 			}

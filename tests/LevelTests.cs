@@ -423,6 +423,14 @@ public class LevelTests
 		Hold("Fire2");
 		Frames(1);
 		Assert.True(Application.quitAsked);
+		// A press on a frame with no physics step quits too.
+		Application.quitAsked = false;
+		Hold();
+		Time.deltaTime = 0.01f;
+		Frames(2);
+		Hold("Fire2");
+		Frames(2);
+		Assert.True(Application.quitAsked);
 	}
 
 	[Fact]

@@ -34,6 +34,8 @@ public class OtherTests
 		float once = Peak(0), twice = Peak(0, 10);
 		Assert.True(twice > once + 0.5f);
 		Assert.Equal(twice, Peak(0, 10, 20), 3);
+		// Jump held from the ground on keeps the air jump for a new press.
+		Assert.Equal(twice, Peak(0, 1, 2, 3, 4, 5, 6, 7, 8, 10), 3);
 
 		// Held down, it jumps again only after jumpP grounded frames.
 		Hold("Jump");

@@ -10,6 +10,7 @@ static class Play
 	{
 		Scenes.Load(scene);
 		Time.time = 0;
+		Time.deltaTime = 0.02f;
 	}
 
 	public static void Frames(int count)

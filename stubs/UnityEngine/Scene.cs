@@ -14,6 +14,7 @@ namespace UnityEngine
 		public static GameObject selected;
 		internal static readonly List<Object> doomed = new List<Object>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static float ahead;
 
 		public static void Print(string line)
 		{
@@ -34,6 +35,7 @@ namespace UnityEngine
 			objects.Clear();
 			doomed.Clear();
 			touching.Clear();
+			ahead = 0;
 			log.Clear();
 			selected = null;
 			Input.Clear();
@@ -50,7 +52,8 @@ namespace UnityEngine
 				b.started = true;
 				b.Send("Start");
 			}
-			Touch();
+			// Physics steps every Time.fixedDeltaTime, as many as the frame's time holds: none in a short frame.
+			for (ahead += Time.deltaTime; ahead >= Time.fixedDeltaTime; ahead -= Time.fixedDeltaTime) Touch();
 			foreach (var b in Behaviours()) if (b.enabled && b.started) b.Send("Update");
 			GUI.drawn.Clear();
 			foreach (var b in Behaviours()) if (b.enabled && b.started) b.Send("OnGUI");
