@@ -116,7 +116,7 @@ public class firefly : MonoBehaviour {
 		katet=Vector3.Distance(new Vector3(Input.GetAxis("hx"),Input.GetAxis("hy")),center);
 		// Chord half-length through asin gives half the angle from up; doubled and turned to
 		// degrees.
-		vi=Mathf.Asin(katet)*57.29578f*2.0f;
+		vi=Mathf.Asin(katet)*Mathf.Rad2Deg*2.0f;
 		if(Input.GetAxis("hx")<=0.0f){vi*=-1;}
 		
 		
@@ -136,7 +136,7 @@ public class firefly : MonoBehaviour {
 		katet=Vector3.Distance(new Vector3(Input.GetAxis("hx"),Input.GetAxis("hy")),center);
 		// With the stick centred, distens is 0 and this divides zero by zero; the result is used
 		// only past the magnitude check.
-		vi=Mathf.Asin(katet/distens)*57.29578f*2.0f;
+		vi=Mathf.Asin(katet/distens)*Mathf.Rad2Deg*2.0f;
 		if(Input.GetAxis("hx")<=0.0f){vi*=-1;}
 		
 		//kollar om magniud av spaken är stor nog

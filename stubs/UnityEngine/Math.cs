@@ -100,6 +100,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Deg2Rad = MathF.PI / 180;
+		public const float Rad2Deg = 1 / Deg2Rad;
 		public static float Sin(float f) => MathF.Sin(f);
 		public static float Cos(float f) => MathF.Cos(f);
 		public static float Asin(float f) => MathF.Asin(f);
