@@ -21,7 +21,7 @@ public class StayInstantiate : MonoBehaviour {
         // offset by customPosition.
         if (active == false)
         {
-            Instantiate(addObject, new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z) + customPosition, addObject.transform.rotation);
+            Instantiate(addObject, this.transform.position + customPosition, addObject.transform.rotation);
             active = true;
         }
     }

@@ -35,7 +35,7 @@ public class TriggerInstantiate : MonoBehaviour {
 			//send sound
 						audio.PlayOneShot (activate);
 						//send position
-						Instantiate (skapa, new Vector3 (transform.position.x, transform.position.y, transform.position.z) + customPosition, skapa.transform.rotation);
+						Instantiate (skapa, transform.position + customPosition, skapa.transform.rotation);
 						// activ makes the spawn one-shot for the lifetime of this component.
 						activ = true;
 				}
@@ -44,7 +44,7 @@ public class TriggerInstantiate : MonoBehaviour {
 				audio.PlayOneShot (activate);
 				//send position
 			
-				Instantiate (skapa, new Vector3 (transform.position.x, transform.position.y, transform.position.z) + customPosition, skapa.transform.rotation);
+				Instantiate (skapa, transform.position + customPosition, skapa.transform.rotation);
 				activ = true;
 		}
 	}

@@ -112,8 +112,7 @@ public class gameInterface : MonoBehaviour {
 		}
 
 		// The firefly count is drawn every frame whatever the state.
-		string s = fliesLeft.ToString();
-		GUI.Label (new Rect (52, 20, 200 , 200), s);
+		GUI.Label (new Rect (52, 20, 200 , 200), fliesLeft.ToString());
 	}
 
 
