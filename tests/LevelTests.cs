@@ -1,4 +1,4 @@
-// Jobs 1-22: Jackie's platformer, on the example's level scene.
+// Jackie's platformer, on the example's level scene.
 using System;
 using System.Linq;
 using UnityEngine;

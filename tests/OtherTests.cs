@@ -1,4 +1,4 @@
-// Jobs 23-31: the other scripts, on the example's pleyer, glide, samples and water scenes.
+// The other scripts, on the example's pleyer, glide, samples and water scenes.
 using System;
 using System.Linq;
 using UnityEngine;
